@@ -106,7 +106,7 @@ public class KeepCoinsPopup : AWindow<KeepCoinsPopupConnector>
 	public override void OnUnfreeze()
 	{
 		connector.StartCoroutine(ForceClose(timerSeconds));
-		connector.StartCoroutine(ShowCloseButton(showCloseButtonSeconds - timerSeconds));
+		connector.StartCoroutine(ShowCloseButton(showCloseButtonSeconds - (forceCloseTotalSeconds - timerSeconds)));
 	}
 	
 	IEnumerator ForceClose(float timer)
