@@ -18,7 +18,7 @@ public class WindowsTests : Scene
 	}
 
 	[Fact]
-	public void ChoiceWindowShowsItsTextsAndABothButtonRunsItsActionThenCloses()
+	public void ChoiceWindowShowsItsTextsAndEachButtonRunsItsActionThenCloses()
 	{
 		int left = 0;
 		ChoiceWindow window = windows.Push<ChoiceWindow>();
