@@ -70,7 +70,7 @@ public class KeepCoinsPopup : AWindow<KeepCoinsPopupConnector>
 		}
 		else
 		{
-			Singleton<WindowManager>.Get.Pop<FreeCoinsPopup>();
+			Singleton<WindowManager>.Get.Pop<KeepCoinsPopup>();
 			Singleton<WindowManager>.Get.Push<NoAdsPopup>();
 		}
 	}

@@ -89,8 +89,7 @@ public class WindowsTests : Scene
 	{
 		KeepCoinsPopup popup = OpenKeepCoinsPopup();
 		Frames(2);
-		popup.connector.watchButton.onClick.Invoke();
-		Assert.True(IsOpen<NoAdsPopupConnector>());
+		windows.Push<NoAdsPopup>();
 		Frames(20);
 		Assert.Equal("8", popup.connector.timerText.text);
 		Assert.False(popup.connector.closeButton.gameObject.activeSelf);
@@ -104,7 +103,7 @@ public class WindowsTests : Scene
 	}
 
 	[Fact]
-	public void KeepCoinsPopupWatchedAdRefreshesTheSlotAndCloses()
+	public void KeepCoinsPopupClosesOnAWatchedAdAndGivesWayToNoAdsPopupWithoutAds()
 	{
 		OpenKeepCoinsPopup();
 		GameServer.reward = 60;
@@ -114,5 +113,9 @@ public class WindowsTests : Scene
 		Assert.Contains("AdWatchedRequest{\"AdPlacement\":1}", Sent());
 		Assert.Equal("60", slotText.text);
 		Assert.False(IsOpen<KeepCoinsPopupConnector>());
+		ads.adsAvailable = false;
+		OpenKeepCoinsPopup().connector.watchButton.onClick.Invoke();
+		Assert.False(IsOpen<KeepCoinsPopupConnector>());
+		Assert.True(IsOpen<NoAdsPopupConnector>());
 	}
 }
