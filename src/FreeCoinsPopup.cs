@@ -17,9 +17,9 @@ public class FreeCoinsPopup : AWindow<FreeCoinsPopupConnector>
 
 		// The amount shown comes from the server's AdResponse. The text stays as laid out until
 		// that response arrives.
-		Com.Dorvoro.Mango.Pvp.Messages.AdRequest msg = new Com.Dorvoro.Mango.Pvp.Messages.AdRequest {AdPlacement = AdPlacement.FreeGift};
+		AdRequest msg = new AdRequest {AdPlacement = AdPlacement.FreeGift};
 
-		ConnectionHandler.Get.SendRequest<Com.Dorvoro.Mango.Pvp.Messages.AdResponse>(msg, (Com.Dorvoro.Mango.Pvp.Messages.AdResponse response) =>
+		ConnectionHandler.Get.SendRequest<AdResponse>(msg, (AdResponse response) =>
 		{
 			connector.freeCoinsAmountText.text = response.Reward.ToString();
 		});
@@ -55,8 +55,8 @@ public class FreeCoinsPopup : AWindow<FreeCoinsPopupConnector>
 				|| status == Common.Managers.HeyzapManagerV2.RewardedAdCallbackType.VIDEO_NOT_WATCHED_TILL_END
 				|| status == Common.Managers.HeyzapManagerV2.RewardedAdCallbackType.CLICK)
 			{
-				Com.Dorvoro.Mango.Pvp.Messages.AdWatchedRequest msg = new Com.Dorvoro.Mango.Pvp.Messages.AdWatchedRequest {AdPlacement = AdPlacement.FreeGift};
-				Singleton<ConnectionHandler>.Get.SendRequest<Com.Dorvoro.Mango.Pvp.Messages.AdWatchedResponse>(msg, OnAdResponse);
+				AdWatchedRequest msg = new AdWatchedRequest {AdPlacement = AdPlacement.FreeGift};
+				Singleton<ConnectionHandler>.Get.SendRequest<AdWatchedResponse>(msg, OnAdResponse);
 			}
 		});
 	}
@@ -64,7 +64,7 @@ public class FreeCoinsPopup : AWindow<FreeCoinsPopupConnector>
 	/// <summary>
 	/// Refreshes the coin slot before the popup closes.
 	/// </summary>
-	private void OnAdResponse(Com.Dorvoro.Mango.Pvp.Messages.AdWatchedResponse response)
+	private void OnAdResponse(AdWatchedResponse response)
 	{
 		BetterSingleton<FreeCoinsSlot>.get.ForceRefresh();
 		OnClose();
