@@ -166,10 +166,10 @@ public class ChestsManager : Singleton<ChestsManager>
 		sendChestReq = false;
 		// Zero seconds means no running timer. It is stored as null so NeedsRefresh and the
 		// instant price ignore it.
-		duelChestOpenTime = msg.SecondsToDuelChestOpen == 0 ? (float?) null : Time.realtimeSinceStartup + msg.SecondsToDuelChestOpen;
-		nextFreeChestTime = msg.SecondsToNextFreeChest == 0 ? (float?) null : Time.realtimeSinceStartup + msg.SecondsToNextFreeChest;
-		nextAdChestTime = msg.SecondsToNextAdChest == 0 ? (float?) null : Time.realtimeSinceStartup + msg.SecondsToNextAdChest;
-		nextRoundChestTime = msg.SecondsToNextRoundChest == 0 ? (float?)null : Time.realtimeSinceStartup + msg.SecondsToNextRoundChest;
+		duelChestOpenTime = msg.SecondsToDuelChestOpen == 0 ? null : Time.realtimeSinceStartup + msg.SecondsToDuelChestOpen;
+		nextFreeChestTime = msg.SecondsToNextFreeChest == 0 ? null : Time.realtimeSinceStartup + msg.SecondsToNextFreeChest;
+		nextAdChestTime = msg.SecondsToNextAdChest == 0 ? null : Time.realtimeSinceStartup + msg.SecondsToNextAdChest;
+		nextRoundChestTime = msg.SecondsToNextRoundChest == 0 ? null : Time.realtimeSinceStartup + msg.SecondsToNextRoundChest;
 		duelChests = msg.DuelChests.ToList();
 		freeChests = msg.FreeChests.ToList();
 		roundChests = msg.RoundChests.ToList();
